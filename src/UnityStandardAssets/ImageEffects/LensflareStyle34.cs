@@ -1,0 +1,12 @@
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// Combined is listed as its own style.
+    /// </summary>
+    public enum LensflareStyle34 : int
+    {
+	    Ghosting = 0,
+	    Anamorphic = 1,
+	    Combined = 2,
+    }
+}

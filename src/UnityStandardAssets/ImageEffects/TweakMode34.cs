@@ -1,0 +1,11 @@
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// Basic is zero, so it is the default value.
+    /// </summary>
+    public enum TweakMode34 : int
+    {
+	    Basic = 0,
+	    Complex = 1,
+    }
+}

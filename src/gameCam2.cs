@@ -1,0 +1,121 @@
+using UnityEngine;
+
+public class gameCam2 : MonoBehaviour {
+	public GameObject Intro;
+	public GameObject Game;
+	public GameObject CamIntro;
+	public Animator anim2;
+
+	public GameObject JeepIntro;
+	public GameObject JeepGame;
+	public GameObject train;
+	public GameObject soldiers;
+	public GameObject SkipIntro;
+	public GameObject GameControls;
+
+	public GameObject player;
+
+	/// <summary>
+	/// Shared intro flag: 0 while the intro can still be skipped, 1 once escape has been pressed.
+	/// </summary>
+	public static int a = 0;
+
+	// Use this for initialization
+	void Start () {
+
+		a = 0;
+
+		Debug.Log(Mathf.FloorToInt(10.70f));
+		// The train is held and hidden until the intro ends; CamParented undoes both.
+		train.GetComponent<trainEngine>().stop = true;
+		Renderer[] ts = train.GetComponentsInChildren<Renderer>();
+		foreach (Renderer t in ts)
+			t.enabled = false;
+		
+		soldiers.SetActive (false);
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Escape skips the intro only once; setting a to 1 blocks any further presses.
+		if (Input.GetKeyDown ("escape") && a == 0) {
+			
+			a = 1;
+
+			CamParented ();
+
+		}
+
+	}
+
+	/// <summary>
+	/// The intro chain runs camera switch, then jeep shot after 2 s, then jeep moves after 1.5 s,
+	/// then gameplay after 3.5 s more, for 7 s in total.
+	/// </summary>
+	void OnCollisionEnter (Collision col)
+	{
+		if (col.transform.tag == "train") {
+
+			anim2.SetBool ("cam2", true);
+			Invoke ("JeepCam", 2);
+
+		}
+	
+	}
+
+	void JeepCam ()
+	{
+
+		anim2.SetBool ("Jeep", true);
+		Invoke ("JeepStart", 1.5f);
+
+	}
+
+	void JeepStart ()
+	{
+
+		JeepIntro.GetComponent<trainEngine> ().stop = false;
+
+		Invoke ("CamParented", 3.5f);
+
+	
+	}
+
+	public void CamParented ()
+	{
+
+
+		GameControls.SetActive(true);
+
+		SkipIntro.SetActive(false);
+
+		// Hands train stopping over to trainEngine.PauseTrain from here on.
+		trainEngine.a = 1;
+
+		Intro.SetActive (false);
+		Game.SetActive (true);
+
+		JeepGame.SetActive (true);
+
+		// Puts the player on a fixed z of -1.5 and leaves x and y as they were.
+		float x = -1.5f; 
+
+		Vector3 pos = player.transform.position;
+
+		pos.z = x;
+
+		player.transform.position = pos;
+
+		soldiers.SetActive (true);
+		Renderer[] ts = train.GetComponentsInChildren<Renderer>();
+		foreach (Renderer t in ts)
+			t.enabled = true;
+		
+		train.GetComponent<trainEngine>().stop = false;
+
+
+
+	}
+}
