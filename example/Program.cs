@@ -26,7 +26,7 @@ public static class Program
 			}
 	}
 
-	public static GameObject Find( string name ) { return Engine.objects.First( o => o.name == name ); }
+	public static GameObject Find( string name ) { return Engine.objects.FirstOrDefault( o => o.name == name ) ?? throw new ArgumentException( "no object " + name ); }
 
 	public static void Do( string line )
 	{
@@ -115,17 +115,14 @@ public static class Program
 		Train( train, 2, false );
 		Add<trainRay>( train );
 		Add<Rigidbody>( train );
-		Add<Collider>( train ).transform.localScale = new Vector3( 2, 2, 4 );
+		Add<Collider>( train );
 		GameObject wagon = Make( "wagon", train );
-		wagon.transform.localPosition = new Vector3( 0, 0, -1.5f );
 		Add<Renderer>( wagon );
 		Add<fpsParented>( wagon );
 		GameObject seat = Make( "seat", wagon );
 		GameObject jeepIntro = Make( "jeepIntro", tag: "jeep" );
-		jeepIntro.transform.position = new Vector3( -10, 0, 12 );
 		Train( jeepIntro, 0.05f, true ).stop = true;
 		GameObject player = Make( "player", tag: "Player" );
-		player.transform.position = new Vector3( 2, 0, 0 );
 		Add<Collider>( player );
 		Add<FPSPlayer>( player );
 		GameObject soldier = Make( "soldier", Make( "soldiers" ) );
@@ -163,9 +160,7 @@ public static class Program
 			Anim( civilian, "walk", "idle", "fall", "kneel", "collapse", "crouch" );
 			Add<CapsuleCollider>( civilian );
 		}
-		GameObject station = Make( "station" );
-		station.transform.position = new Vector3( 0, 0, 30 );
-		Add<stopTrain>( station, s =>
+		Add<stopTrain>( Make( "station" ), s =>
 		{
 			s.climbCol = Make( "climbCol", active: false );
 			s.arrow = Make( "arrow", active: false );
@@ -214,7 +209,7 @@ public static class Program
 		Add<SpriteRenderer>( fire );
 		Add<TouchzoneResizeEvents>( fire );
 		Add<TakeScreenshot>( Make( "cam" ) );
-		Add<Collider>( Make( "npc", tag: "NPCs" ) ).transform.position = new Vector3( 50, 0, 0 );
+		Add<Collider>( Make( "npc", tag: "NPCs" ) );
 	}
 
 	static trainEngine Train( GameObject o, float speed, bool xAxis )

@@ -38,6 +38,10 @@ public class EVENTS : MonoBehaviour
 			PlayerPrefs.SetString( "SoundOn", "True" );
 			PlayerPrefs.Save();
 		}
+
+		bool music = PlayerPrefs.GetString( "MusicOn" ) != "False";
+		MscOn.SetActive( music );
+		MscOff.SetActive( !music );
 	}
 
 
@@ -163,7 +167,7 @@ public class EVENTS : MonoBehaviour
 
 
 	/// <summary>
-	/// Saves "False" under "MusicOn"; nothing here reads that key back.
+	/// Saves "False" under "MusicOn", which Start reads back on the next launch.
 	/// </summary>
 	public void MusicOn()
 	{

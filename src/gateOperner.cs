@@ -8,7 +8,7 @@ public class gateOperner : MonoBehaviour {
 	public AudioClip doorOpenClose;
 
 	/// <summary>
-	/// Counts trigger entries so the gate opens only on the first one.
+	/// Counts Player and NPC entries so the gate opens only on the first one.
 	/// </summary>
 	int a = 0;
 
@@ -27,13 +27,11 @@ public class gateOperner : MonoBehaviour {
 		// Works only in scene index 3.
 		if (Application.loadedLevel == 3) {
 
-			a++;
+			if (col.gameObject.tag == "Player" || col.gameObject.tag == "NPCs") {
 
-			// a rises on every entry, even from untagged colliders, so a first entry by something
-			// other than a Player or NPC uses up the only opening.
-			if (a == 1) {
+				a++;
 
-				if (col.gameObject.tag == "Player" || col.gameObject.tag == "NPCs") {
+				if (a == 1) {
 					gate.GetComponent<Animation> ().Play ();
 					GetComponent<AudioSource> ().PlayOneShot (doorOpenClose, 0.4f);
 					print ("door Opened");

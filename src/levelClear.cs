@@ -54,7 +54,7 @@ public class levelClear : MonoBehaviour {
 			
 		}
 
-		// Freezes scaled time. It stays frozen until something resets timeScale.
+		// Freezes scaled time until a level button sets it going again.
 		Time.timeScale = 0;
 	
 	}

@@ -14,7 +14,7 @@ public class trainEngine : MonoBehaviour {
 	public static bool PauseTrain;
 
 	/// <summary>
-	/// Shared by every train; once it is 1, PauseTrain overrides stop each frame.
+	/// Shared by every train; once it is 1, PauseTrain halts every train, and a stopped one stays stopped.
 	/// </summary>
 	public static int a;
 
@@ -46,22 +46,8 @@ public class trainEngine : MonoBehaviour {
 
 	void Update () {
 
-		if (a == 1) {
-
-			if (PauseTrain == true) {
-			
-				stop = true;
-			
-			} else {
-			
-				stop = false;
-			
-			}
-		
-		}
-
 		// seeda reverses the direction.
-		if (stop == false) {
+		if (stop == false && (a != 1 || PauseTrain == false)) {
 
 			if (Xaxis == false) {
 

@@ -151,23 +151,21 @@ namespace UnityEngine
 			hitInfo = default;
 			foreach( Collider c in Engine.objects.Where( o => o.activeInHierarchy ).SelectMany( o => o.GetComponents<Collider>() ).Where( c => c.enabled ) )
 			{
-				Vector3 min = c.transform.position - c.transform.localScale * 0.5f, max = c.transform.position + c.transform.localScale * 0.5f;
 				float near = float.NegativeInfinity, far = maxDistance;
 				for( int i = 0; i < 3; i++ )
 				{
-					float a = ( min[i] - origin[i] ) / direction[i], b = ( max[i] - origin[i] ) / direction[i];
-					if( direction[i] == 0 && ( origin[i] < min[i] || origin[i] > max[i] ) )
-						far = -1;
-					else if( direction[i] != 0 )
-					{
-						near = Math.Max( near, Math.Min( a, b ) );
-						far = Math.Min( far, Math.Max( a, b ) );
-					}
+					float a = ( c.transform.position[i] - c.transform.localScale[i] / 2 - origin[i] ) / direction[i];
+					float b = ( c.transform.position[i] + c.transform.localScale[i] / 2 - origin[i] ) / direction[i];
+					near = Math.Max( near, Math.Min( a, b ) );
+					far = Math.Min( far, Math.Max( a, b ) );
 				}
-				if( near >= 0 && near <= far && ( hitInfo.collider == null || near < hitInfo.distance ) )
+				if( near >= 0 && near <= far )
+				{
 					hitInfo = new RaycastHit { collider = c, distance = near };
+					return true;
+				}
 			}
-			return hitInfo.collider != null;
+			return false;
 		}
 	}
 }
