@@ -10,7 +10,11 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	static Program() { Engine.sceneBuilder = Build; }
+	static Program()
+	{
+		Engine.sceneBuilder = Build;
+		Application.levelCount = 4;
+	}
 
 	public static void Main()
 	{

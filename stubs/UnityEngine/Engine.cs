@@ -19,10 +19,15 @@ namespace UnityEngine
 
 		public static void Load( int level )
 		{
+			pendingLevel = -1;
+			if( level >= Application.levelCount )
+			{
+				Console.WriteLine( "level " + level + " is not in the build" );
+				return;
+			}
 			objects.ForEach( o => o.destroyed = true );
 			objects.Clear();
 			invokes.Clear();
-			pendingLevel = -1;
 			Application.loadedLevel = level;
 			Console.WriteLine( "level " + level + " loaded" );
 			sceneBuilder( level );
@@ -72,6 +77,7 @@ namespace UnityEngine
 	{
 		public static bool isPlaying = true;
 		public static int loadedLevel { get; internal set; }
+		public static int levelCount;
 
 		public static void LoadLevel( int index ) { Engine.pendingLevel = index; }
 		public static void Quit() { Console.WriteLine( "quit" ); }
