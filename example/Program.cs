@@ -81,12 +81,11 @@ public static class Program
 		return c;
 	}
 
-	static Animation Anim( GameObject o, params string[] states )
+	static void Anim( GameObject o, params string[] states )
 	{
 		Animation a = Add<Animation>( o, a => a.clip = new AnimationClip { name = states[0] } );
 		foreach( string s in states )
 			a.AddClip( a.clip, s );
-		return a;
 	}
 
 	static void Build( int level )
