@@ -16,7 +16,7 @@ public class gameCam2 : MonoBehaviour {
 	public GameObject player;
 
 	/// <summary>
-	/// Shared intro flag: 0 while the intro can still be skipped, 1 once escape has been pressed.
+	/// Shared intro flag: 0 while the intro can still be skipped, 1 once it has ended or been skipped.
 	/// </summary>
 	public static int a = 0;
 
@@ -56,7 +56,7 @@ public class gameCam2 : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter (Collision col)
 	{
-		if (col.transform.tag == "train") {
+		if (col.transform.tag == "train" && a == 0) {
 
 			anim2.SetBool ("cam2", true);
 			Invoke ("JeepCam", 2);
@@ -85,7 +85,9 @@ public class gameCam2 : MonoBehaviour {
 
 	public void CamParented ()
 	{
-
+		// The intro is over: Escape no longer skips it, and a pending intro step is dropped.
+		a = 1;
+		CancelInvoke ();
 
 		GameControls.SetActive(true);
 

@@ -28,15 +28,18 @@ public class LevelTests : Scene
 		Assert.False( Get<trainEngine>( "jeepIntro" ).stop || Shown( "game" ) );
 		Run( "frames 210" );
 		Assert.True( Shown( "game" ) && Shown( "soldiers" ) && Get<Renderer>( "wagon" ).enabled && !Get<trainEngine>( "train" ).stop );
+		Program.Find( "player" ).transform.position = Vector3.zero;
+		Run( "key escape\nframes 1" );
+		Assert.Equal( Vector3.zero, At( "player" ) );
 	}
 
 	[Fact]
 	public void EscapeSkipsTheIntroOnce()
 	{
-		Run( "load 2", Skip );
+		Run( "load 2\nframes 1\nsend camIntro OnCollisionEnter train", Skip );
 		Assert.True( Shown( "game" ) && !Shown( "skipIntro" ) && !trainEngine.PauseTrain );
 		Program.Find( "player" ).transform.position = Vector3.zero;
-		Run( "key escape\nframes 1" );
+		Run( "send camIntro OnCollisionEnter train\nframes 480\nkey escape\nframes 1" );
 		Assert.Equal( Vector3.zero, At( "player" ) );
 	}
 

@@ -153,6 +153,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public void Invoke( string methodName, float time ) { Engine.invokes.Add( (this, methodName, Engine.time + time) ); }
+		public void CancelInvoke() { Engine.invokes.RemoveAll( i => i.script == this ); }
 		public static void print( object message ) { Debug.Log( message ); }
 	}
 }
