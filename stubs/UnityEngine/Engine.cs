@@ -53,8 +53,7 @@ namespace UnityEngine
 				Call( b, "Update", null );
 			foreach( var i in invokes.Where( i => i.due <= time ).ToList() )
 			{
-				invokes.Remove( i );
-				if( !i.script.destroyed )
+				if( invokes.Remove( i ) && !i.script.destroyed )
 					Call( i.script, i.method, null );
 			}
 			Input.keys.Clear();
