@@ -11,10 +11,10 @@ public class escape : MonoBehaviour
 	void Update()
 	{
 		// The back key toggles PauseTrain only in build scenes 2 and 3, and only while
-		// trainEngine.a is 1.
+		// trainEngine.pauseEnabled is 1.
 		if( Application.loadedLevel == 2 || Application.loadedLevel == 3 )
 		{
-			if( Input.GetKeyDown( KeyCode.Escape ) && trainEngine.a == 1 )
+			if( Input.GetKeyDown( KeyCode.Escape ) && trainEngine.pauseEnabled == 1 )
 			{
 				if( trainEngine.PauseTrain == false )
 				{

@@ -18,12 +18,12 @@ public class gameCam2 : MonoBehaviour {
 	/// <summary>
 	/// Shared intro flag: 0 while the intro can still be skipped, 1 once it has ended or been skipped.
 	/// </summary>
-	public static int a = 0;
+	public static int introOver = 0;
 
 	// Use this for initialization
 	void Start () {
 
-		a = 0;
+		introOver = 0;
 
 		Debug.Log(Mathf.FloorToInt(10.70f));
 		// The train is held and hidden until the intro ends; CamParented undoes both.
@@ -39,10 +39,10 @@ public class gameCam2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Escape skips the intro only once; setting a to 1 blocks any further presses.
-		if (Input.GetKeyDown ("escape") && a == 0) {
+		// Escape skips the intro only once; setting introOver to 1 blocks any further presses.
+		if (Input.GetKeyDown ("escape") && introOver == 0) {
 			
-			a = 1;
+			introOver = 1;
 
 			CamParented ();
 
@@ -56,7 +56,7 @@ public class gameCam2 : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter (Collision col)
 	{
-		if (col.transform.tag == "train" && a == 0) {
+		if (col.transform.tag == "train" && introOver == 0) {
 
 			anim2.SetBool ("cam2", true);
 			Invoke ("JeepCam", 2);
@@ -86,7 +86,7 @@ public class gameCam2 : MonoBehaviour {
 	public void CamParented ()
 	{
 		// The intro is over: Escape no longer skips it, and a pending intro step is dropped.
-		a = 1;
+		introOver = 1;
 		CancelInvoke ();
 
 		GameControls.SetActive(true);
@@ -94,7 +94,7 @@ public class gameCam2 : MonoBehaviour {
 		SkipIntro.SetActive(false);
 
 		// Hands train stopping over to trainEngine.PauseTrain from here on.
-		trainEngine.a = 1;
+		trainEngine.pauseEnabled = 1;
 
 		Intro.SetActive (false);
 		Game.SetActive (true);

@@ -16,7 +16,7 @@ public class trainEngine : MonoBehaviour {
 	/// <summary>
 	/// Shared by every train; once it is 1, PauseTrain halts every train, and a stopped one stays stopped.
 	/// </summary>
-	public static int a;
+	public static int pauseEnabled;
 
 	public GameObject fpsWeapon;
 	void Awake () {
@@ -25,7 +25,7 @@ public class trainEngine : MonoBehaviour {
 
 	void Start () {
 
-		a = 0;
+		pauseEnabled = 0;
 
 		PauseTrain = false;
 
@@ -47,7 +47,7 @@ public class trainEngine : MonoBehaviour {
 	void Update () {
 
 		// seeda reverses the direction.
-		if (stop == false && (a != 1 || PauseTrain == false)) {
+		if (stop == false && (pauseEnabled != 1 || PauseTrain == false)) {
 
 			if (Xaxis == false) {
 
