@@ -10,7 +10,7 @@ public class gateOperner : MonoBehaviour {
 	/// <summary>
 	/// Counts Player and NPC entries so the gate opens only on the first one.
 	/// </summary>
-	int a = 0;
+	int entries = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -29,9 +29,9 @@ public class gateOperner : MonoBehaviour {
 
 			if (col.gameObject.tag == "Player" || col.gameObject.tag == "NPCs") {
 
-				a++;
+				entries++;
 
-				if (a == 1) {
+				if (entries == 1) {
 					gate.GetComponent<Animation> ().Play ();
 					GetComponent<AudioSource> ().PlayOneShot (doorOpenClose, 0.4f);
 					print ("door Opened");
