@@ -28,9 +28,9 @@ public class gameCam2 : MonoBehaviour {
 		Debug.Log(Mathf.FloorToInt(10.70f));
 		// The train is held and hidden until the intro ends; CamParented undoes both.
 		train.GetComponent<trainEngine>().stop = true;
-		Renderer[] ts = train.GetComponentsInChildren<Renderer>();
-		foreach (Renderer t in ts)
-			t.enabled = false;
+		Renderer[] renderers = train.GetComponentsInChildren<Renderer>();
+		foreach (Renderer r in renderers)
+			r.enabled = false;
 		
 		soldiers.SetActive (false);
 
@@ -102,18 +102,16 @@ public class gameCam2 : MonoBehaviour {
 		JeepGame.SetActive (true);
 
 		// Puts the player on a fixed z of -1.5 and leaves x and y as they were.
-		float x = -1.5f; 
-
 		Vector3 pos = player.transform.position;
 
-		pos.z = x;
+		pos.z = -1.5f;
 
 		player.transform.position = pos;
 
 		soldiers.SetActive (true);
-		Renderer[] ts = train.GetComponentsInChildren<Renderer>();
-		foreach (Renderer t in ts)
-			t.enabled = true;
+		Renderer[] renderers = train.GetComponentsInChildren<Renderer>();
+		foreach (Renderer r in renderers)
+			r.enabled = true;
 		
 		train.GetComponent<trainEngine>().stop = false;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class trainRay : MonoBehaviour {
 
-	RaycastHit rayT;
+	RaycastHit hit;
 
 	// Use this for initialization
 	void Start () {
@@ -14,7 +14,7 @@ public class trainRay : MonoBehaviour {
 
 		// The very long cast distance makes the ray effectively unlimited; the drawn ray is only
 		// one unit long.
-		if (Physics.Raycast (transform.position, transform.forward, out rayT, 10000000000)) {
+		if (Physics.Raycast (transform.position, transform.forward, out hit, 10000000000)) {
 			Debug.DrawRay(transform.position, transform.forward, Color.yellow, 10000);
 				}
 	
