@@ -21,13 +21,10 @@ public class gogo : MonoBehaviour {
 
 		CNums = 0;
 
-		int i = 0;
-		
 		anim = GetComponent<Animation>();
 		foreach (AnimationState state in anim)
 		{
 			states.Add (state.name);
-			i++;
 		}
 	}
 	
@@ -40,13 +37,13 @@ public class gogo : MonoBehaviour {
 
 			GameManager.Gogo = false;
 			
-			GameObject[] taggedObs = GameObject.FindGameObjectsWithTag ("Civilian");
+			GameObject[] civilians = GameObject.FindGameObjectsWithTag ("Civilian");
 
-			foreach (GameObject ga in taggedObs) {
-				if(ga.GetComponent<CapsuleCollider>().enabled == true)
+			foreach (GameObject civilian in civilians) {
+				if(civilian.GetComponent<CapsuleCollider>().enabled == true)
 				{
-					ga.GetComponent<iMove>().Stop();
-					ga.GetComponent<Animation>().Play("crouch");
+					civilian.GetComponent<iMove>().Stop();
+					civilian.GetComponent<Animation>().Play("crouch");
 				}
 				
 			}
@@ -71,14 +68,12 @@ public class gogo : MonoBehaviour {
 			GetComponent<CapsuleCollider>().enabled = false; 
 			
 			if (rnd == 2) {
-				anim.Play (@"" + states [2]);
+				anim.Play ((string) states [2]);
 			} else if (rnd == 3) {
-				anim.Play (@"" + states [3]);
+				anim.Play ((string) states [3]);
 			} else {
-				anim.Play (@"" + states [4]);
+				anim.Play ((string) states [4]);
 			}
-		} else {
-			
 		}
 		
 	}
