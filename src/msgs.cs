@@ -45,21 +45,21 @@ public class msgs : MonoBehaviour {
 	void path0 ()
 	{
 		print ("Path message sent!!!!!!!!!!!!!!");
-		GetComponent<iMove> ().idleAnim.name = @"" + Camstates [2];
+		GetComponent<iMove> ().idleAnim.name = (string) Camstates [2];
 	
 	}
 
 	void path14 ()
 	{
 		print ("Path message sent!!!!!!!!!!!!!!");
-		GetComponent<iMove> ().idleAnim.name = @"" + Camstates [3];
+		GetComponent<iMove> ().idleAnim.name = (string) Camstates [3];
 		
 	}
 
 	void path13 ()
 	{
 		print ("Path message sent!!!!!!!!!!!!!!");
-		GetComponent<iMove> ().idleAnim.name = @"" + Camstates [3];
+		GetComponent<iMove> ().idleAnim.name = (string) Camstates [3];
 		
 	}
 
