@@ -4,14 +4,14 @@ using UnityEngine;
 [RequireComponent(typeof(AudioSource))]
 public class EVENTS : MonoBehaviour
 {
-	public UnityEngine.GameObject sndOn;
-	public UnityEngine.GameObject sndOff;
-	public UnityEngine.GameObject MscOn;
-	public UnityEngine.GameObject MscOff;
+	public GameObject sndOn;
+	public GameObject sndOff;
+	public GameObject MscOn;
+	public GameObject MscOff;
 	public AudioClip aud;
-	public UnityEngine.GameObject QuitDialog;
-	public UnityEngine.GameObject buttons;
-	public UnityEngine.GameObject helpdialog;
+	public GameObject QuitDialog;
+	public GameObject buttons;
+	public GameObject helpdialog;
 	bool help;
 	bool quit;
 
