@@ -3,7 +3,7 @@ namespace UnityStandardAssets.ImageEffects
     /// <summary>
     /// Explicit values keep saved selections stable.
     /// </summary>
-    public enum AAMode : int
+    public enum AAMode
     {
 	    FXAA2 = 0,
 	    FXAA3Console = 1,

@@ -3,7 +3,7 @@ namespace UnityStandardAssets.ImageEffects
     /// <summary>
     /// Screen is zero, so it is the default value.
     /// </summary>
-    public enum BloomScreenBlendMode : int
+    public enum BloomScreenBlendMode
     {
 	    Screen = 0,
 	    Add = 1,

@@ -3,7 +3,7 @@ namespace UnityStandardAssets.ImageEffects
     /// <summary>
     /// Combined is listed as its own style.
     /// </summary>
-    public enum LensflareStyle34 : int
+    public enum LensflareStyle34
     {
 	    Ghosting = 0,
 	    Anamorphic = 1,

@@ -3,7 +3,7 @@ namespace UnityStandardAssets.ImageEffects
     /// <summary>
     /// Basic is zero, so it is the default value.
     /// </summary>
-    public enum TweakMode34 : int
+    public enum TweakMode34
     {
 	    Basic = 0,
 	    Complex = 1,
