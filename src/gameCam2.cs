@@ -39,11 +39,9 @@ public class gameCam2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Escape skips the intro only once; setting introOver to 1 blocks any further presses.
+		// Escape skips the intro only once; CamParented sets introOver to 1, which blocks any further presses.
 		if (Input.GetKeyDown ("escape") && introOver == 0) {
 			
-			introOver = 1;
-
 			CamParented ();
 
 		}
